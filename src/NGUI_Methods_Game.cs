@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class NGUI_Methods_Game : MonoBehaviour {
+
+ 
+	void Awake () {
+	
+
+		
+		
+	}
+	
+	
+
+
+}
