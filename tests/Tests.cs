@@ -241,8 +241,7 @@ public class Tests {
 		Application.streamProgress["MSCscene1Game"] = 1;
 		Open("CarShowroom");
 		Scenes.showroom.LoadLevel_SinglePlayer();
-		Frames(1);
-		Frames(1);
+		Frames(2);
 		foreach (Nametag nametag in new[] { Scenes.myCar, Scenes.otherCar }) {
 			Assert.False(nametag.ownerName.gameObject.activeSelf);
 			Assert.False(nametag.ownerNameMap.gameObject.activeSelf);
