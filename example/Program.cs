@@ -1,4 +1,4 @@
-// The start: does the host's part (Unity's) and plays every job once, as a player would, printing what each shows.
+// Does Unity's part for the game and plays it through once, as a player would, printing what each screen shows.
 using System;
 using UnityEngine;
 
@@ -14,67 +14,67 @@ public static class Program {
 
 		Application.LoadLevel("CarShowroom");	// the main menu
 		Frames(3);
-		Car("2 Showroom opens on the saved car");
+		Car("Showroom opens on the saved car");
 		Showroom().Select_Car3();
 		Frames(3);
-		Car("2 Select_Car3 (paintable)");
+		Car("Select_Car3 (paintable)");
 		Showroom().Select_Car1();
-		Car("2 Select_Car1 (plain)");
+		Car("Select_Car1 (plain)");
 
 		Showroom().Select_Car5();
-		Console.WriteLine("3 Race Car3's sliders start at its default colour {0}, body {1}", Sliders(), Body(2));
+		Console.WriteLine("Race Car3's sliders start at its default colour {0}, body {1}", Sliders(), Body(2));
 		Slider(Showroom().redUIScrollbarGo).value = 0.2f;
 		Slider(Showroom().greenUIScrollbarGo).value = 0.6f;
 		Slider(Showroom().blueUIScrollbarGo).value = 0.9f;
 		Frames(1);
-		Console.WriteLine("3 sliders moved to {0}: body {1}", Sliders(), Body(2));
+		Console.WriteLine("Sliders moved to {0}: body {1}", Sliders(), Body(2));
 		Showroom().Select_Car7();
-		Console.WriteLine("3 another car chosen: Race Car3's colour saved as ({0:0.00}, {1:0.00}, {2:0.00})", PlayerPrefs.GetFloat("redColorFerrari", -1), PlayerPrefs.GetFloat("greenColorFerrari", -1), PlayerPrefs.GetFloat("blueColorFerrari", -1));
+		Console.WriteLine("Another car chosen: Race Car3's colour saved as ({0:0.00}, {1:0.00}, {2:0.00})", PlayerPrefs.GetFloat("redColorFerrari", -1), PlayerPrefs.GetFloat("greenColorFerrari", -1), PlayerPrefs.GetFloat("blueColorFerrari", -1));
 		Showroom().Select_Car5();
-		Console.WriteLine("3 Race Car3 chosen again: sliders {0}, body {1}", Sliders(), Body(2));
+		Console.WriteLine("Race Car3 chosen again: sliders {0}, body {1}", Sliders(), Body(2));
 
 		Showroom().RandomColor();
-		Console.WriteLine("4 RandomColor: sliders {0}", Sliders());
+		Console.WriteLine("RandomColor: sliders {0}", Sliders());
 
 		Showroom().Select_Map2();
 		Frames(4);
-		Console.WriteLine("5 Map 2 downloading: map label '{0}', progress bar alpha {1}, value {2:0.00}", Label(Showroom().mapNameLabelGo), Progress().alpha, Progress().value);
+		Console.WriteLine("Map 2 downloading: map label '{0}', progress bar alpha {1}, value {2:0.00}", Label(Showroom().mapNameLabelGo), Progress().alpha, Progress().value);
 		Application.streamProgress["MSCscene2Game"] = 1;
 		Frames(4);
-		Console.WriteLine("5 Map 2 downloaded: progress bar alpha {0}", Progress().alpha);
+		Console.WriteLine("Map 2 downloaded: progress bar alpha {0}", Progress().alpha);
 
 		Showroom().Select_Map1();
 		Showroom().LoadLevel_SinglePlayer();
 		Frames(4);
-		Console.WriteLine("6 LoadLevel_SinglePlayer while Map 1 downloads: level {0}", Application.loadedLevelName);
+		Console.WriteLine("LoadLevel_SinglePlayer while Map 1 downloads: level {0}", Application.loadedLevelName);
 		Application.streamProgress["MSCscene1Game"] = 1;
 		Frames(4);
-		Console.WriteLine("6 Map 1 downloaded: level {0}, singlemultiPref {1}", Application.loadedLevelName, PlayerPrefs.GetString("singlemultiPref", ""));
+		Console.WriteLine("Map 1 downloaded: level {0}, singlemultiPref {1}", Application.loadedLevelName, PlayerPrefs.GetString("singlemultiPref", ""));
 
-		Console.WriteLine("9 In game: mirror {0}, map camera enabled {1}, cull distances {2}", GUI.drawn[0], Scenes.gameManager.mapCamera.enabled, string.Join(" ", Scenes.mainCamera.layerCullDistances));
+		Console.WriteLine("In game: mirror {0}, map camera enabled {1}, cull distances {2}", GUI.drawn[0], Scenes.gameManager.mapCamera.enabled, string.Join(" ", Scenes.mainCamera.layerCullDistances));
 		Input.Release(KeyCode.B);
 		Input.Release(KeyCode.M);
 		Frames(1);
-		Console.WriteLine("9 B and M released: mirror {0}, map camera enabled {1}", GUI.drawn[0], Scenes.gameManager.mapCamera.enabled);
-		Nametags("10 Single player");
+		Console.WriteLine("B and M released: mirror {0}, map camera enabled {1}", GUI.drawn[0], Scenes.gameManager.mapCamera.enabled);
+		Nametags("Single player");
 
 		Application.LoadLevel("CarShowroom");	// the player is back in the main menu
 		Frames(1);
 		Showroom().LoadLevelMSC_Lobby();
-		Console.WriteLine("7 LoadLevelMSC_Lobby: level {0}, singlemultiPref {1}", Application.loadedLevelName, PlayerPrefs.GetString("singlemultiPref", ""));
-		Console.WriteLine("1 Lobby shows the saved car '{0}' and map '{1}'", Label(Scenes.lobby.carNameLabelGo), Label(Scenes.lobby.mapNameLabelGo));
+		Console.WriteLine("LoadLevelMSC_Lobby: level {0}, singlemultiPref {1}", Application.loadedLevelName, PlayerPrefs.GetString("singlemultiPref", ""));
+		Console.WriteLine("Lobby shows the saved car '{0}' and map '{1}'", Label(Scenes.lobby.carNameLabelGo), Label(Scenes.lobby.mapNameLabelGo));
 		Scenes.lobby.Select_Map2();
-		Console.WriteLine("1 Select_Map2: map label '{0}', selectedMapPref {1}", Label(Scenes.lobby.mapNameLabelGo), PlayerPrefs.GetInt("selectedMapPref", 0));
+		Console.WriteLine("Select_Map2: map label '{0}', selectedMapPref {1}", Label(Scenes.lobby.mapNameLabelGo), PlayerPrefs.GetInt("selectedMapPref", 0));
 		Scenes.lobby.LoadLevelCarShowroom();
-		Console.WriteLine("1 LoadLevelCarShowroom: level {0}, map label '{1}'", Application.loadedLevelName, Label(Showroom().mapNameLabelGo));
+		Console.WriteLine("LoadLevelCarShowroom: level {0}, map label '{1}'", Application.loadedLevelName, Label(Showroom().mapNameLabelGo));
 
 		Showroom().MoreGames();
-		Console.WriteLine("8 MoreGames opens {0}", Application.openedURL);
+		Console.WriteLine("MoreGames opens {0}", Application.openedURL);
 
 		Showroom().LoadLevelMSC_Lobby();
 		Application.LoadLevel("MSCscene2Game");	// Photon's room join is not in this code: the joined room loads the game scene
 		Frames(1);
-		Nametags("10 Multiplayer");
+		Nametags("Multiplayer");
 	}
 
 	static void Frames (int count) {
@@ -105,14 +105,14 @@ public static class Program {
 		return Showroom().carsBodies[body].GetComponent<Renderer>().material.color;
 	}
 
-	static void Car (string job) {
-		Console.WriteLine("{0}: car label '{1}', car {2} shown, selectedCarPref {3}, colour panel alpha {4:0.00}", job, Label(Showroom().carNameLabelGo),
+	static void Car (string heading) {
+		Console.WriteLine("{0}: car label '{1}', car {2} shown, selectedCarPref {3}, colour panel alpha {4:0.00}", heading, Label(Showroom().carNameLabelGo),
 			Array.FindIndex(Showroom().cars, car => car.activeSelf), PlayerPrefs.GetInt("selectedCarPref", 0), Showroom().containerColors.GetComponent<TweenAlpha>().value);
 	}
 
-	static void Nametags (string job) {
+	static void Nametags (string heading) {
 		foreach (Nametag nametag in new[] { Scenes.myCar, Scenes.otherCar }) {
-			Console.WriteLine("{0}: {1}'s car, overhead tag '{2}' shown {3}, map tag '{4}' shown {5}", job, nametag.photonView.owner.name,
+			Console.WriteLine("{0}: {1}'s car, overhead tag '{2}' shown {3}, map tag '{4}' shown {5}", heading, nametag.photonView.owner.name,
 				nametag.ownerName.text, nametag.ownerName.gameObject.activeSelf, nametag.ownerNameMap.text, nametag.ownerNameMap.gameObject.activeSelf);
 		}
 	}

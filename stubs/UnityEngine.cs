@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here and is not rebuilt: only the members that src/ and the start call.
+// Stand-in for the Unity engine, which can't be had here and is not rebuilt: only the members that src/ and example/ call.
 // It keeps Unity's message order (Awake, OnEnable, Start, Update, OnGUI, OnDisable) and holds the main loop that the host drives.
 using System;
 using System.Collections.Generic;

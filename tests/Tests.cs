@@ -1,4 +1,4 @@
-// The jobs and the rules they rest on, through the game's scripts in scenes built as the start builds them.
+// What the game does and the rules it rests on, through its scripts in scenes built as example/ builds them.
 using System.Linq;
 using UnityEngine;
 using Xunit;
